@@ -1,0 +1,99 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+
+namespace WebForm1 {
+  /// <summary>
+  /// Page with two forms. TextBox1 to TextBox3 take a, b and c of a quadratic equation, and
+  /// TextBox4 takes a circle's radius.
+  /// </summary>
+  [Borland.Delphi.TUnitName("WebForm1")]
+  public class TWebForm1 : System.Web.UI.Page {
+    protected System.Web.UI.WebControls.Label Label1;
+    protected System.Web.UI.WebControls.Label Label2;
+    protected System.Web.UI.WebControls.Label Label3;
+    protected System.Web.UI.WebControls.TextBox TextBox1;
+    protected System.Web.UI.WebControls.TextBox TextBox2;
+    protected System.Web.UI.WebControls.TextBox TextBox3;
+    protected System.Web.UI.WebControls.Label Label4;
+    protected System.Web.UI.WebControls.Label Label5;
+    protected System.Web.UI.WebControls.Button Button1;
+    protected System.Web.UI.WebControls.Label Label6;
+    protected System.Web.UI.WebControls.TextBox TextBox4;
+    protected System.Web.UI.WebControls.Label Label7;
+    protected System.Web.UI.WebControls.Button Button2;
+    static TWebForm1() {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WebForm1.Units.WebForm1).TypeHandle);
+    }
+    public TWebForm1() {
+    }
+    /// <summary>
+    /// Runs from OnInit, so the handlers are attached before postback events are raised.
+    /// </summary>
+    private void InitializeComponent() {
+      this.Button1.Click += new System.EventHandler(this.Button1_Click);
+      this.Button2.Click += new System.EventHandler(this.Button2_Click);
+      this.Load += new System.EventHandler(this.Page_Load);
+    }
+    
+    private void Button1_Click(object sender, EventArgs e) {
+      localhost1.TWebService1 xx;
+      double f1;
+      double f2;
+      string s1;
+      string s2;
+      // A new proxy is created on each click, so every request goes to the URL set in the proxy
+      // constructor.
+      xx = new localhost1.TWebService1();
+      // StrToFloat throws on empty or non-numeric text, so the service is not called and neither
+      // label changes.
+      f1 = xx.Equation_x1(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+      // General format with up to 15 significant digits, so 2.5 shows as "2.5".
+      s1 = Borland.Vcl.Units.SysUtils.FloatToStrF(f1, TFloatFormat.ffGeneral, 15, 0);
+      this.Label4.Text = "方程的第一个根：x1= " + s1;
+      // The inputs are parsed again for a second round trip. If this call fails, Label4 already
+      // shows x1 while Label5 keeps its old text.
+      f2 = xx.Equation_x2(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+      s2 = Borland.Vcl.Units.SysUtils.FloatToStrF(f2, TFloatFormat.ffGeneral, 15, 0);
+      this.Label5.Text = "方程的第二个根：x2= " + s2;
+    }
+    
+    private void Button2_Click(object sender, EventArgs e) {
+      localhost1.TWebService1 xx;
+      double s;
+      string ss;
+      xx = new localhost1.TWebService1();
+      s = xx.Circle(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox4.Text));
+      ss = Borland.Vcl.Units.SysUtils.FloatToStrF(s, TFloatFormat.ffGeneral, 15, 0);
+      this.Label7.Text = "圆的面积：S = " + ss;
+    }
+    
+    private void Page_Load(object sender, EventArgs e) {
+    }
+    protected override void OnInit(System.EventArgs e) {
+      // Handlers are wired before base.OnInit raises the Init event.
+      this.InitializeComponent();
+      base.OnInit(e);
+    }
+    [System.CLSCompliant(false)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public class MetaClass : Borland.Delphi.g {
+      public static TWebForm1.MetaClass Instance;
+      static MetaClass() {
+        Instance = new TWebForm1.MetaClass();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebForm1).TypeHandle);
+      }
+      public virtual object CreateInstance() {
+        object result = new TWebForm1();
+        return result;
+      }
+      public MetaClass() {
+        this.FInstanceTypeHandle = typeof(TWebForm1).TypeHandle;
+      }
+    }
+  }
+}
