@@ -223,6 +223,11 @@ namespace Borland.Vcl.Units
 					}
 					MatchFound = TFilenameCaseMatch.mkSingleMatch;
 				}
+				else
+				{
+					// Nothing found yet at this level, so the parent's result no longer counts.
+					MatchFound = TFilenameCaseMatch.mkNone;
+				}
 				// The first letter is flipped to the other case and the directory is listed again.
 				// This finds names the first pattern missed on a case-sensitive listing; cnt and
 				// first carry over, so hits from both passes add up.
@@ -759,9 +764,7 @@ namespace Borland.Vcl.Units
 						else
 						{
 							// I - p maps the source index onto Result, which shrinks by one for
-							// every comma already removed. The '%' branch inserts characters
-							// without updating p, so both edits in one format can shift this
-							// mapping.
+							// every comma already removed and grows by one for every '%' escaped.
 							Borland.Delphi.Units.System.StringRemoveFromIndexCount(ref Result, I - p, 1);
 							p = p + 1;
 						}
@@ -769,8 +772,8 @@ namespace Borland.Vcl.Units
 					case '%':
 						// .NET treats '%' as multiply-by-100. Escaping it prints a literal percent
 						// sign instead.
-						Borland.Delphi.Units.System.Insert("\\", ref Result, I);
-						I = I + 1;
+						Borland.Delphi.Units.System.Insert("\\", ref Result, I - p);
+						p = p - 1;
 						break;
 				}
 				I = I + 1;
