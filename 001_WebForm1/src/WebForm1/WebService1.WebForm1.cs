@@ -81,7 +81,7 @@ namespace WebForm1 {
     }
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class MetaClass : Borland.Delphi.g {
+    public class MetaClass : Borland.Delphi.TClass {
       public static TWebForm1.MetaClass Instance;
       static MetaClass() {
         Instance = new TWebForm1.MetaClass();

@@ -84,7 +84,7 @@ namespace localhost1 {
     }
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public class MetaClass : Borland.Delphi.g {
+    public class MetaClass : Borland.Delphi.TClass {
       public static TWebService1.MetaClass Instance;
       /// <summary>
       /// Creates the shared Instance and then forces TWebService1's static constructor to run.
