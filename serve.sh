@@ -8,7 +8,6 @@ run=$top/host/run
 case "$1" in
   start)
     mkdir -p "$run"
-    export MONO_IOMAP=all
     nohup fastcgi-mono-server4 --socket=tcp:127.0.0.1:9000 \
       --applications="/001_WebForm1:$top/001_WebForm1,/002_Borland:$top/002_Borland,/SolutionOfEquationCircle:$top/stubs/SolutionOfEquationCircle" \
       > "$run/fastcgi.log" 2>&1 &

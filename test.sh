@@ -2,7 +2,6 @@
 # Builds everything, starts the ASP.NET host for the page tests, runs all tests, stops the host.
 set -e
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 dotnet build WebForm1.slnx
 ./serve.sh start
 trap './serve.sh stop' EXIT
