@@ -24,11 +24,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RootsFailOnAnEmptyCoefficient()
+		public void NonNumericInputShowsAMessage()
 		{
 			PageClient page = new PageClient("/001_WebForm1/WebForm1.aspx");
-			Assert.Equal(HttpStatusCode.InternalServerError, page.Click("Button1", "TextBox1", "1", "TextBox2", "", "TextBox3", "2"));
-			Assert.DoesNotContain("x1=", page.Html);
+			Assert.Equal(HttpStatusCode.OK, page.Click("Button1", "TextBox1", "1", "TextBox2", "", "TextBox3", "2"));
+			Assert.Equal("请输入数字系数", page.Label("Label4"));
+			Assert.Equal(HttpStatusCode.OK, page.Click("Button2", "TextBox4", "abc"));
+			Assert.Equal("请输入数字半径", page.Label("Label7"));
 		}
 	}
 }

@@ -49,9 +49,15 @@ namespace WebForm1 {
       // A new proxy is created on each click, so every request goes to the URL set in the proxy
       // constructor.
       xx = new localhost1.TWebService1();
-      // StrToFloat throws on empty or non-numeric text, so the service is not called and neither
-      // label changes.
-      f1 = xx.Equation_x1(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+      // StrToFloat throws on empty or non-numeric text: the service is not called and the page
+      // shows a message in place of the roots.
+      try {
+        f1 = xx.Equation_x1(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+      } catch (FormatException) {
+        this.Label4.Text = "请输入数字系数";
+        this.Label5.Text = "";
+        return;
+      }
       // General format with up to 15 significant digits, so 2.5 shows as "2.5".
       s1 = Borland.Vcl.Units.SysUtils.FloatToStrF(f1, TFloatFormat.ffGeneral, 15, 0);
       this.Label4.Text = "方程的第一个根：x1= " + s1;
@@ -67,7 +73,12 @@ namespace WebForm1 {
       double s;
       string ss;
       xx = new localhost1.TWebService1();
-      s = xx.Circle(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox4.Text));
+      try {
+        s = xx.Circle(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox4.Text));
+      } catch (FormatException) {
+        this.Label7.Text = "请输入数字半径";
+        return;
+      }
       ss = Borland.Vcl.Units.SysUtils.FloatToStrF(s, TFloatFormat.ffGeneral, 15, 0);
       this.Label7.Text = "圆的面积：S = " + ss;
     }
