@@ -123,6 +123,8 @@ namespace Tests
 			string file = MakeFile("x/f.txt");
 			Assert.True(SysUtils.FileSetReadOnly(file, true));
 			Assert.NotEqual(0, (int) (File.GetAttributes(file) & FileAttributes.ReadOnly));
+			Assert.True(SysUtils.FileSetReadOnly(file, false));
+			Assert.Equal(0, (int) (File.GetAttributes(file) & FileAttributes.ReadOnly));
 			Assert.Equal(file, SysUtils.FileSearch("f.txt", Dir + "/none:" + Dir + "/x/"));
 			Assert.Equal(file, SysUtils.FileSearch("f.txt", "::" + Dir + "/x"));
 			Assert.Equal("", SysUtils.FileSearch("g.txt", Dir + "/x"));

@@ -18,11 +18,11 @@ namespace Borland.Vcl.Units
 			int @file;
 			bool dotNetBool;
 			@file = Convert.ToInt32(File.GetAttributes(FileName));
-			if ((@file & Convert.ToInt32(FileAttributes.ReadOnly)) == 0)
+			if (((@file & Convert.ToInt32(FileAttributes.ReadOnly)) != 0) != ReadOnly)
 			{
-				if (FileSetAttr(FileName, @file | Convert.ToInt32(FileAttributes.ReadOnly)) == 0)
+				if (FileSetAttr(FileName, @file ^ Convert.ToInt32(FileAttributes.ReadOnly)) == 0)
 				{
-					dotNetBool = (Convert.ToInt32(File.GetAttributes(FileName)) & Convert.ToInt32(FileAttributes.ReadOnly)) != 0;
+					dotNetBool = ((Convert.ToInt32(File.GetAttributes(FileName)) & Convert.ToInt32(FileAttributes.ReadOnly)) != 0) == ReadOnly;
 				}
 				else
 				{
