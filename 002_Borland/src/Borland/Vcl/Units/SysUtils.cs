@@ -16,24 +16,22 @@ namespace Borland.Vcl.Units
 		{
 			bool result;
 			int @file;
-			bool dotNetBool;
 			@file = Convert.ToInt32(File.GetAttributes(FileName));
 			if (((@file & Convert.ToInt32(FileAttributes.ReadOnly)) != 0) != ReadOnly)
 			{
 				if (FileSetAttr(FileName, @file ^ Convert.ToInt32(FileAttributes.ReadOnly)) == 0)
 				{
-					dotNetBool = ((Convert.ToInt32(File.GetAttributes(FileName)) & Convert.ToInt32(FileAttributes.ReadOnly)) != 0) == ReadOnly;
+					result = ((Convert.ToInt32(File.GetAttributes(FileName)) & Convert.ToInt32(FileAttributes.ReadOnly)) != 0) == ReadOnly;
 				}
 				else
 				{
-					dotNetBool = false;
+					result = false;
 				}
 			}
 			else
 			{
-				dotNetBool = true;
+				result = true;
 			}
-			result = dotNetBool;
 			return result;
 		}
 
@@ -145,7 +143,6 @@ namespace Borland.Vcl.Units
 			string Result;
 			int cnt;
 			int first;
-			bool MatchFound1;
 			string name;
 			string path;
 			string[] files;
@@ -181,7 +178,7 @@ namespace Borland.Vcl.Units
 				// The search pattern is only the first character plus "*", so the listing stays
 				// small. Comparing whole names is left to the loops below. An empty name would
 				// throw here.
-				spec = "" + Borland.Delphi.Units.System.CharToString(name[0]) + "*";
+				spec = Borland.Delphi.Units.System.CharToString(name[0]) + "*";
 				files = Directory.GetFileSystemEntries(path, spec);
 				for (i = 0; i < ((files != null ? files.Length : 0)); i++)
 				{
@@ -189,8 +186,7 @@ namespace Borland.Vcl.Units
 				}
 				for (i = 0; i < ((files != null ? files.Length : 0)); i++)
 				{
-					MatchFound1 = string.Compare(name, files[i], false) == 0;
-					if (MatchFound1)
+					if (string.Compare(name, files[i], false) == 0)
 					{
 						// An exact match keeps mkSingleMatch or mkAmbiguous if the parent path was
 						// resolved that way; otherwise it reports mkExactMatch.
@@ -201,8 +197,7 @@ namespace Borland.Vcl.Units
 						Result = path + name;
 						return Result;
 					}
-					MatchFound1 = string.Compare(name, files[i], true) == 0;
-					if (MatchFound1)
+					if (string.Compare(name, files[i], true) == 0)
 					{
 						cnt = cnt + 1;
 						if (first < 0)
@@ -252,8 +247,7 @@ namespace Borland.Vcl.Units
 				}
 				for (i = 0; i < ((files != null ? files.Length : 0)); i++)
 				{
-					MatchFound1 = string.Compare(name, files[i], true) == 0;
-					if (MatchFound1)
+					if (string.Compare(name, files[i], true) == 0)
 					{
 						cnt = cnt + 1;
 						if (first < 0)
@@ -317,7 +311,7 @@ namespace Borland.Vcl.Units
 			result = Path.GetFullPath(FileName);
 			// Only "X:..." paths with a letter drive go through the network lookup; UNC and
 			// relative forms keep their full path.
-			if (((result != null ? result.Length : 0)) >= 3 && result[1] == ':' && Borland.Delphi.Units.System.UpCase(result[0]) >= 0x41 && Borland.Delphi.Units.System.UpCase(result[0]) <= 0x5A)
+			if (((result != null ? result.Length : 0)) >= 3 && result[1] == ':' && Borland.Delphi.Units.System.UpCase(result[0]) >= 'A' && Borland.Delphi.Units.System.UpCase(result[0]) <= 'Z')
 			{
 				result = GetUniversalName(result);
 			}
@@ -328,7 +322,7 @@ namespace Borland.Vcl.Units
 		/// Returns the directory part of FileName without its drive prefix. Example: "C:\a\b\f.txt"
 		/// gives "\a\b\".
 		/// </summary>
-		internal static string FExpandUNCFileName([In] string FileName)
+		internal static string ExtractPathWithoutDrive([In] string FileName)
 		{
 			string result;
 			result = ExtractFilePath(FileName);
@@ -352,8 +346,8 @@ namespace Borland.Vcl.Units
 			int SamePos;
 			if (SameFileName(ExtractFileDrive(BaseName), ExtractFileDrive(DestName)))
 			{
-				FromPath = FExpandUNCFileName(BaseName);
-				ToPath = FExpandUNCFileName(DestName);
+				FromPath = ExtractPathWithoutDrive(BaseName);
+				ToPath = ExtractPathWithoutDrive(DestName);
 				FromLen = (FromPath != null ? FromPath.Length : 0);
 				ToLen = (ToPath != null ? ToPath.Length : 0);
 				pos = 0;
@@ -399,9 +393,9 @@ namespace Borland.Vcl.Units
 		public static string ExtractShortPathName([In] string FileName)
 		{
 			string result;
-			System.Text.StringBuilder pathWithoutFileName = new System.Text.StringBuilder(260);
-			Windows.GetShortPathName(FileName, pathWithoutFileName, (uint) pathWithoutFileName.Capacity);
-			result = pathWithoutFileName.ToString();
+			System.Text.StringBuilder shortPath = new System.Text.StringBuilder(260);
+			Windows.GetShortPathName(FileName, shortPath, (uint) shortPath.Capacity);
+			result = shortPath.ToString();
 			return result;
 		}
 
@@ -464,17 +458,8 @@ namespace Borland.Vcl.Units
 		{
 			bool result;
 			System.IO.DirectoryInfo di;
-			int dotNetBool;
 			di = System.IO.Directory.CreateDirectory(Dir);
-			if ((di==null || !di.Exists))
-			{
-				dotNetBool = 0;
-			}
-			else
-			{
-				dotNetBool = 1;
-			}
-			result = dotNetBool != 0;
+			result = di != null && di.Exists;
 			return result;
 		}
 
@@ -503,29 +488,12 @@ namespace Borland.Vcl.Units
 		{
 			bool result;
 			System.IO.DirectoryInfo di;
-			int dotNetBool;
 			di = System.IO.Directory.GetParent(Dir);
-			if ((di==null || !di.Exists))
-			{
-				dotNetBool = 0;
-			}
-			else
-			{
-				dotNetBool = 1;
-			}
-			result = dotNetBool != 0;
+			result = di != null && di.Exists;
 			if (result)
 			{
 				di = System.IO.Directory.CreateDirectory(Dir);
-				if ((di==null || !di.Exists))
-				{
-					dotNetBool = 0;
-				}
-				else
-				{
-					dotNetBool = 1;
-				}
-				result = dotNetBool != 0;
+				result = di != null && di.Exists;
 			}
 			return result;
 		}
@@ -544,16 +512,7 @@ namespace Borland.Vcl.Units
 		public static bool IsPathDelimiter([In] string S, int Index)
 		{
 			bool result;
-			int dotNetBool;
-			if ((Index > 0 && (Index <= (S != null ? S.Length : 0) && S[Index - 1] == PathDelim)))
-			{
-				dotNetBool = 1;
-			}
-			else
-			{
-				dotNetBool = 0;
-			}
-			result = dotNetBool != 0;
+			result = Index > 0 && Index <= (S != null ? S.Length : 0) && S[Index - 1] == PathDelim;
 			return result;
 		}
 
@@ -629,16 +588,14 @@ namespace Borland.Vcl.Units
 			int result;
 			AnsiString lower1 = AnsiLowerCaseFileName(S1);
 			AnsiString lower2 = AnsiLowerCaseFileName(S2);
-			int compared = WideCompareStr(Borland.Delphi.Units.System.PointerToString(lower1.Data), Borland.Delphi.Units.System.PointerToString(lower2.Data));
-			result = compared;
+			result = WideCompareStr(Borland.Delphi.Units.System.PointerToString(lower1.Data), Borland.Delphi.Units.System.PointerToString(lower2.Data));
 			return result;
 		}
 
 		public static int AnsiCompareFileName([In] string S1, [In] string S2)
 		{
 			int result;
-			int compared = string.Compare(AnsiLowerCaseFileName(S1), AnsiLowerCaseFileName(S2), false);
-			result = compared;
+			result = string.Compare(AnsiLowerCaseFileName(S1), AnsiLowerCaseFileName(S2), false);
 			return result;
 		}
 
@@ -653,50 +610,42 @@ namespace Borland.Vcl.Units
 		public static AnsiString AnsiLowerCaseFileName([In] AnsiString S)
 		{
 			AnsiString result;
-			AnsiString lower;
-			lower.Data = Borland.Delphi.Units.System.StringToPointer(WideLowerCase(Borland.Delphi.Units.System.PointerToString(S.Data)));
-			result = lower;
+			result.Data = Borland.Delphi.Units.System.StringToPointer(WideLowerCase(Borland.Delphi.Units.System.PointerToString(S.Data)));
 			return result;
 		}
 
 		public static string AnsiLowerCaseFileName([In] string S)
 		{
 			string result;
-			string lower;
 			if (Borland.Delphi.Units.System.Length(S) > 0)
 			{
-				lower = S.ToLower();
+				result = S.ToLower();
 			}
 			else
 			{
-				lower = "";
+				result = "";
 			}
-			result = lower;
 			return result;
 		}
 
 		public static AnsiString AnsiUpperCaseFileName([In] AnsiString S)
 		{
 			AnsiString result;
-			AnsiString upper;
-			upper.Data = Borland.Delphi.Units.System.StringToPointer(WideUpperCase(Borland.Delphi.Units.System.PointerToString(S.Data)));
-			result = upper;
+			result.Data = Borland.Delphi.Units.System.StringToPointer(WideUpperCase(Borland.Delphi.Units.System.PointerToString(S.Data)));
 			return result;
 		}
 
 		public static string AnsiUpperCaseFileName([In] string S)
 		{
 			string result;
-			string upper;
 			if (Borland.Delphi.Units.System.Length(S) > 0)
 			{
-				upper = S.ToUpper();
+				result = S.ToUpper();
 			}
 			else
 			{
-				upper = "";
+				result = "";
 			}
-			result = upper;
 			return result;
 		}
 
@@ -805,7 +754,7 @@ namespace Borland.Vcl.Units
 			formatInfo.CurrencyGroupSeparator = ThousandSeparator;
 			formatInfo.NumberDecimalSeparator = DecimalSeparator;
 			formatInfo.NumberGroupSeparator = ThousandSeparator;
-			result = FormatFloat(Format, Value, (IFormatProvider) formatInfo);
+			result = FormatFloat(Format, Value, formatInfo);
 			return result;
 		}
 
@@ -817,7 +766,7 @@ namespace Borland.Vcl.Units
 			formatInfo.CurrencyGroupSeparator = FormatSettings.ThousandSeparator;
 			formatInfo.NumberDecimalSeparator = FormatSettings.DecimalSeparator;
 			formatInfo.NumberGroupSeparator = FormatSettings.ThousandSeparator;
-			result = FormatFloat(Format, Value, (IFormatProvider) formatInfo);
+			result = FormatFloat(Format, Value, formatInfo);
 			return result;
 		}
 
@@ -836,7 +785,7 @@ namespace Borland.Vcl.Units
 			formatInfo.CurrencyGroupSeparator = ThousandSeparator;
 			formatInfo.NumberDecimalSeparator = DecimalSeparator;
 			formatInfo.NumberGroupSeparator = ThousandSeparator;
-			result = FormatCurr(Format, Value, (IFormatProvider) formatInfo);
+			result = FormatCurr(Format, Value, formatInfo);
 			return result;
 		}
 
@@ -848,7 +797,7 @@ namespace Borland.Vcl.Units
 			formatInfo.CurrencyGroupSeparator = FormatSettings.ThousandSeparator;
 			formatInfo.NumberDecimalSeparator = FormatSettings.DecimalSeparator;
 			formatInfo.NumberGroupSeparator = FormatSettings.ThousandSeparator;
-			result = FormatCurr(Format, Value, (IFormatProvider) formatInfo);
+			result = FormatCurr(Format, Value, formatInfo);
 			return result;
 		}
 
@@ -892,34 +841,14 @@ namespace Borland.Vcl.Units
 		public static bool CheckOSVersion(int AMajor, [DefaultParameterValue(0)] int AMinor)
 		{
 			bool result;
-			int dotNetBool;
-			if ((Win32MajorVersion > AMajor || (Win32MajorVersion == AMajor && Win32MinorVersion >= AMinor)))
-			{
-				dotNetBool = 1;
-			}
-			else
-			{
-				dotNetBool = 0;
-			}
-			result = dotNetBool != 0;
+			result = Win32MajorVersion > AMajor || (Win32MajorVersion == AMajor && Win32MinorVersion >= AMinor);
 			return result;
 		}
 
 		public static bool CheckWin32Version(int AMajor, [DefaultParameterValue(0)] int AMinor)
 		{
 			bool result;
-			int Major = AMajor;
-			int Minor = AMinor;
-			int dotNetBool;
-			if ((Win32MajorVersion > Major || (Win32MajorVersion == Major && Win32MinorVersion >= Minor)))
-			{
-				dotNetBool = 1;
-			}
-			else
-			{
-				dotNetBool = 0;
-			}
-			result = dotNetBool != 0;
+			result = Win32MajorVersion > AMajor || (Win32MajorVersion == AMajor && Win32MinorVersion >= AMinor);
 			return result;
 		}
 
