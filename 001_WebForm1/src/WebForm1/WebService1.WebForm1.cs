@@ -41,46 +41,46 @@ namespace WebForm1 {
     }
     
     private void Button1_Click(object sender, EventArgs e) {
-      localhost1.TWebService1 xx;
-      double f1;
-      double f2;
-      string s1;
-      string s2;
+      localhost1.TWebService1 service;
+      double x1;
+      double x2;
+      string x1Text;
+      string x2Text;
       // A new proxy is created on each click, so every request goes to the URL set in the proxy
       // constructor.
-      xx = new localhost1.TWebService1();
+      service = new localhost1.TWebService1();
       // StrToFloat throws on empty or non-numeric text: the service is not called and the page
       // shows a message in place of the roots.
       try {
-        f1 = xx.Equation_x1(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+        x1 = service.Equation_x1(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
       } catch (FormatException) {
         this.Label4.Text = "请输入数字系数";
         this.Label5.Text = "";
         return;
       }
       // General format with up to 15 significant digits, so 2.5 shows as "2.5".
-      s1 = Borland.Vcl.Units.SysUtils.FloatToStrF(f1, TFloatFormat.ffGeneral, 15, 0);
-      this.Label4.Text = "方程的第一个根：x1= " + s1;
+      x1Text = Borland.Vcl.Units.SysUtils.FloatToStrF(x1, TFloatFormat.ffGeneral, 15, 0);
+      this.Label4.Text = "方程的第一个根：x1= " + x1Text;
       // The inputs are parsed again for a second round trip. If this call fails, Label4 already
       // shows x1 while Label5 keeps its old text.
-      f2 = xx.Equation_x2(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
-      s2 = Borland.Vcl.Units.SysUtils.FloatToStrF(f2, TFloatFormat.ffGeneral, 15, 0);
-      this.Label5.Text = "方程的第二个根：x2= " + s2;
+      x2 = service.Equation_x2(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox1.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox2.Text), Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox3.Text));
+      x2Text = Borland.Vcl.Units.SysUtils.FloatToStrF(x2, TFloatFormat.ffGeneral, 15, 0);
+      this.Label5.Text = "方程的第二个根：x2= " + x2Text;
     }
     
     private void Button2_Click(object sender, EventArgs e) {
-      localhost1.TWebService1 xx;
-      double s;
-      string ss;
-      xx = new localhost1.TWebService1();
+      localhost1.TWebService1 service;
+      double area;
+      string areaText;
+      service = new localhost1.TWebService1();
       try {
-        s = xx.Circle(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox4.Text));
+        area = service.Circle(Borland.Vcl.Units.SysUtils.StrToFloat(this.TextBox4.Text));
       } catch (FormatException) {
         this.Label7.Text = "请输入数字半径";
         return;
       }
-      ss = Borland.Vcl.Units.SysUtils.FloatToStrF(s, TFloatFormat.ffGeneral, 15, 0);
-      this.Label7.Text = "圆的面积：S = " + ss;
+      areaText = Borland.Vcl.Units.SysUtils.FloatToStrF(area, TFloatFormat.ffGeneral, 15, 0);
+      this.Label7.Text = "圆的面积：S = " + areaText;
     }
     
     private void Page_Load(object sender, EventArgs e) {
