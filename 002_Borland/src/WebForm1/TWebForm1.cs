@@ -42,11 +42,11 @@ namespace WebForm1
         private void Button3_Click(object sender, System.EventArgs e)
         {
             
+            int count;
             int i;
-            int i2;
             
             this.Label4.Text = "";
-            i = this.ListBox1.Items.Count;
+            count = this.ListBox1.Items.Count;
             // An empty name is rejected, but whitespace passes, so "  " can become an item.
             if (System.String.CompareOrdinal(this.TextBox1.Text, "") == 0)
             {
@@ -54,21 +54,15 @@ namespace WebForm1
                 return;
             }
             
+            // The duplicate check is ordinal and case-sensitive, and looks only at
+            // ListBox1, so "Tea" and "tea" both get in, and a name already in the basket
+            // can be added again.
+            for (i = 0; i < count; i++)
             {
-                i2 = 0;
+                if (System.String.CompareOrdinal(this.TextBox1.Text, this.ListBox1.Items[i].ToString()) == 0)
                 {
-                    int stop = i - 1;
-                    // The duplicate check is ordinal and case-sensitive, and looks only at
-                    // ListBox1, so "Tea" and "tea" both get in, and a name already in the basket
-                    // can be added again.
-                    for (i2 = 0; i2 <= stop; i2++)
-                    {
-                        if (System.String.CompareOrdinal(this.TextBox1.Text, this.ListBox1.Items[i2].ToString()) == 0)
-                        {
-                            this.Label4.Text = "已有该商品！";
-                            return;
-                        }
-                    }
+                    this.Label4.Text = "已有该商品！";
+                    return;
                 }
             }
             
@@ -81,33 +75,27 @@ namespace WebForm1
         private void Button1_Click(object sender, System.EventArgs e)
         {
             
-            int i2;
+            int count;
             int i;
             
             this.Label4.Text = "";
-            i2 = this.ListBox1.Items.Count;
-            if (this.ListBox1.SelectedIndex == (-1))
+            count = this.ListBox1.Items.Count;
+            if (this.ListBox1.SelectedIndex == -1)
             {
                 this.Label4.Text = "请选择要购买的商品！";
                 return;
             }
             
+            // Only the first selected item moves; break stops the scan right after
+            // RemoveAt, so the loop never reads past the shortened list. With items A,B,C
+            // and B selected, B goes to the end of ListBox2 and ListBox1 becomes A,C.
+            for (i = 0; i < count; i++)
             {
-                i = 0;
+                if (this.ListBox1.Items[i].Selected)
                 {
-                    int stop = i2 - 1;
-                    // Only the first selected item moves; break stops the scan right after
-                    // RemoveAt, so the loop never reads past the shortened list. With items A,B,C
-                    // and B selected, B goes to the end of ListBox2 and ListBox1 becomes A,C.
-                    for (i = 0; i <= stop; i++)
-                    {
-                        if (this.ListBox1.Items[i].Selected)
-                        {
-                            this.ListBox2.Items.Add(this.ListBox1.Items[i].ToString());
-                            this.ListBox1.Items.RemoveAt(i);
-                            break;
-                        }
-                    }
+                    this.ListBox2.Items.Add(this.ListBox1.Items[i].ToString());
+                    this.ListBox1.Items.RemoveAt(i);
+                    break;
                 }
             }
         }
@@ -115,38 +103,32 @@ namespace WebForm1
         private void Button2_Click(object sender, System.EventArgs e)
         {
             
+            int count;
             int i;
-            int i2;
             
             this.Label4.Text = "";
-            i = this.ListBox2.Items.Count;
+            count = this.ListBox2.Items.Count;
             // The empty-basket check comes before the selection check, so an empty basket always
             // shows its own message rather than the "select an item" one.
-            if (i == 0)
+            if (count == 0)
             {
                 this.Label4.Text = "您还没有购买商品！";
                 return;
             }
             
-            if (this.ListBox2.SelectedIndex == (-1))
+            if (this.ListBox2.SelectedIndex == -1)
             {
                 this.Label4.Text = "请选择要退回的商品！";
                 return;
             }
             
+            for (i = 0; i < count; i++)
             {
-                i2 = 0;
+                if (this.ListBox2.Items[i].Selected)
                 {
-                    int stop = i - 1;
-                    for (i2 = 0; i2 <= stop; i2++)
-                    {
-                        if (this.ListBox2.Items[i2].Selected)
-                        {
-                            this.ListBox1.Items.Add(this.ListBox2.Items[i2].ToString());
-                            this.ListBox2.Items.RemoveAt(i2);
-                            break;
-                        }
-                    }
+                    this.ListBox1.Items.Add(this.ListBox2.Items[i].ToString());
+                    this.ListBox2.Items.RemoveAt(i);
+                    break;
                 }
             }
         }
@@ -154,29 +136,23 @@ namespace WebForm1
         private void Button4_Click(object sender, System.EventArgs e)
         {
             
+            int count;
             int i;
-            int i2;
             
             this.Label4.Text = "";
-            i = this.ListBox1.Items.Count;
-            if (i == 0)
+            count = this.ListBox1.Items.Count;
+            if (count == 0)
             {
                 this.Label4.Text = "您已经购买了所有商品！";
                 return;
             }
             
+            for (i = 0; i < count; i++)
             {
-                i2 = 0;
-                {
-                    int stop = i - 1;
-                    for (i2 = 0; i2 <= stop; i2++)
-                    {
-                        // Items are copied as text and appended in order, then the source is
-                        // cleared in one step; clearing inside the loop would shift indexes under
-                        // the counter.
-                        this.ListBox2.Items.Add(this.ListBox1.Items[i2].ToString());
-                    }
-                }
+                // Items are copied as text and appended in order, then the source is
+                // cleared in one step; clearing inside the loop would shift indexes under
+                // the counter.
+                this.ListBox2.Items.Add(this.ListBox1.Items[i].ToString());
             }
             
             this.ListBox1.Items.Clear();
@@ -185,26 +161,20 @@ namespace WebForm1
         private void Button5_Click(object sender, System.EventArgs e)
         {
             
+            int count;
             int i;
-            int i2;
             
             this.Label4.Text = "";
-            i = this.ListBox2.Items.Count;
-            if (i == 0)
+            count = this.ListBox2.Items.Count;
+            if (count == 0)
             {
                 this.Label4.Text = "您还没有购买商品！";
                 return;
             }
             
+            for (i = 0; i < count; i++)
             {
-                i2 = 0;
-                {
-                    int stop = i - 1;
-                    for (i2 = 0; i2 <= stop; i2++)
-                    {
-                        this.ListBox1.Items.Add(this.ListBox2.Items[i2].ToString());
-                    }
-                }
+                this.ListBox1.Items.Add(this.ListBox2.Items[i].ToString());
             }
             
             this.ListBox2.Items.Clear();
